@@ -9,4 +9,17 @@ namespace Core.Persistence.Migrations;
 [Migration("20260407190507_InitialMinimalCoreSchema")]
 public partial class InitialMinimalCoreSchema : Migration
 {
+    /// <inheritdoc />
+    protected override void Up(MigrationBuilder migrationBuilder)
+    {
+        migrationBuilder.EnsureSchema(
+            name: "core");
+    }
+
+    /// <inheritdoc />
+    protected override void Down(MigrationBuilder migrationBuilder)
+    {
+        migrationBuilder.DropSchema(
+            name: "core");
+    }
 }
