@@ -968,11 +968,12 @@ namespace Core.Persistence.Migrations
                     b.Property<int?>("CompletionStatus")
                         .HasColumnType("integer");
 
-                    b.Property<Guid?>("CoordinatorExecutionId")
-                        .HasColumnType("uuid");
+                    b.Property<string>("CoordinatorExecutionId")
+                        .HasColumnType("text");
 
-                    b.Property<int?>("DataEntityId")
-                        .HasColumnType("integer");
+                    b.Property<string>("DataEntityId")
+                        .IsRequired()
+                        .HasColumnType("text");
 
                     b.Property<string>("DataEntityName")
                         .HasColumnType("text");
@@ -1154,8 +1155,8 @@ namespace Core.Persistence.Migrations
                     b.Property<int?>("MaxNoOfTasksPerInvocation")
                         .HasColumnType("integer");
 
-                    b.Property<Guid?>("ParentId")
-                        .HasColumnType("uuid");
+                    b.Property<string>("ParentId")
+                        .HasColumnType("text");
 
                     b.Property<int?>("ParentTarget")
                         .HasColumnType("integer");
@@ -1303,6 +1304,7 @@ namespace Core.Persistence.Migrations
                         .HasColumnType("uuid");
 
                     b.Property<int?>("ParentTarget")
+                        .IsRequired()
                         .HasColumnType("integer");
 
                     b.Property<decimal?>("PIT")
@@ -1360,8 +1362,11 @@ namespace Core.Persistence.Migrations
                     b.HasKey("Id")
                         .HasName("pk_periods");
 
+                    b.HasAlternateKey("ParentTarget", "Id")
+                        .HasName("ak_periods_parent_target_id");
+
                     b.HasIndex("ParentTarget", "ParentId")
-                        .HasDatabaseName("ix_dateperiods_parent_target_parent_id");
+                        .HasDatabaseName("ix_periods_parent_target_parent_id");
 
                     b.ToTable("dateperiods_partition", "core");
                 });
@@ -1433,7 +1438,7 @@ namespace Core.Persistence.Migrations
                         .HasColumnType("text");
 
                     b.HasKey("Id")
-                        .HasName("pk_period_eatl_relative_link");
+                        .HasName("pk_period_eatl_to_ctx_relative_link");
 
                     b.ToTable("dateperiods_links_eatl_relative_ctx", "core");
                 });
@@ -1559,8 +1564,8 @@ namespace Core.Persistence.Migrations
                     b.Property<string>("OrderedRelatedStatementIds")
                         .HasColumnType("text");
 
-                    b.Property<Guid?>("ParentId")
-                        .HasColumnType("uuid");
+                    b.Property<string>("ParentId")
+                        .HasColumnType("text");
 
                     b.Property<int?>("ParentTarget")
                         .HasColumnType("integer");
@@ -1880,6 +1885,7 @@ namespace Core.Persistence.Migrations
                     b.HasOne("Core.Persistence.Period", "Parent")
                         .WithMany("Periods")
                         .HasForeignKey("ParentTarget", "ParentId")
+                        .HasPrincipalKey("ParentTarget", "Id")
                         .IsRequired()
                         .OnDelete(DeleteBehavior.Cascade)
                         .HasConstraintName("fk_dateperiods_parent_workspace");
@@ -1899,6 +1905,7 @@ namespace Core.Persistence.Migrations
                     b.HasOne("Core.Persistence.Period", "ParentWorkspace")
                         .WithMany("Statements")
                         .HasForeignKey("ParentTarget", "ParentId")
+                        .HasPrincipalKey("ParentTarget", "Id")
                         .IsRequired()
                         .OnDelete(DeleteBehavior.Cascade)
                         .HasConstraintName("fk_statements_parent_workspace");

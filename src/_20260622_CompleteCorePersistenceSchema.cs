@@ -11,15 +11,15 @@ namespace Core.Persistence.Migrations
         /// <inheritdoc />
         protected override void Up(MigrationBuilder migrationBuilder)
         {
-            // Makes sure the dblink, PGroonga and partman extensions are installed before any
+            // Makes sure the dblink, pgroonga and pg_partman extensions are installed before any
             // table is created. Each one must be available on the PostgreSQL server, and the
             // migrating role must have the right to create it, or the whole migration stops at
             // this step. Down never removes these extensions, so rolling back leaves them
             // installed.
             migrationBuilder.AlterDatabase()
                 .Annotation("Npgsql:PostgresExtension:dblink", ",,")
-                .Annotation("Npgsql:PostgresExtension:PGroonga", ",,")
-                .Annotation("Npgsql:PostgresExtension:partman", ",,");
+                .Annotation("Npgsql:PostgresExtension:pgroonga", ",,")
+                .Annotation("Npgsql:PostgresExtension:pg_partman", ",,");
 
             // Sequences come before the tables, so anything created later that uses them can
             // already find them. This sequence and the next one are given no schema here, while
@@ -518,8 +518,8 @@ namespace Core.Persistence.Migrations
                 columns: table => new
                 {
                     Id = table.Column<string>(type: "text", nullable: false),
-                    CoordinatorExecutionId = table.Column<Guid>(type: "uuid", nullable: true),
-                    DataEntityId = table.Column<int>(type: "integer", nullable: false),
+                    CoordinatorExecutionId = table.Column<string>(type: "text", nullable: true),
+                    DataEntityId = table.Column<string>(type: "text", nullable: false),
                     DataEntityName = table.Column<string>(type: "text", nullable: true),
                     DataSnapshotId = table.Column<Guid>(type: "uuid", nullable: true),
                     SnapshotParameterJson = table.Column<string>(type: "text", nullable: true),
@@ -576,6 +576,62 @@ namespace Core.Persistence.Migrations
                         onDelete: ReferentialAction.Cascade);
                 });
 
+            // dateperiods and statements point their (ParentTarget, ParentId) keys at
+            // (ParentTarget, Id) here, so this table comes before them, with a unique constraint
+            // on that pair.
+            migrationBuilder.CreateTable(
+                name: "dateperiods_partition",
+                schema: "core",
+                columns: table => new
+                {
+                    Id = table.Column<string>(type: "text", nullable: false),
+                    Version = table.Column<string>(type: "text", nullable: false),
+                    DateTime = table.Column<string>(type: "text", nullable: true),
+                    PITValue = table.Column<decimal>(type: "numeric", nullable: true),
+                    Record = table.Column<string>(type: "text", nullable: true),
+                    Value = table.Column<string>(type: "text", nullable: true),
+                    Value1 = table.Column<decimal>(type: "numeric", nullable: true),
+                    PITCurveValue = table.Column<decimal>(type: "numeric", nullable: true),
+                    Value2 = table.Column<decimal>(type: "numeric", nullable: true),
+                    Probability = table.Column<decimal>(type: "numeric", nullable: true),
+                    DateTimeOffsetYears = table.Column<int>(type: "integer", nullable: true),
+                    DateTimeOffsetMonths = table.Column<int>(type: "integer", nullable: true),
+                    DateTimeOffsetDays = table.Column<int>(type: "integer", nullable: true),
+                    DateTimeOffsetHours = table.Column<int>(type: "integer", nullable: true),
+                    DateTimeOffsetMinutes = table.Column<int>(type: "integer", nullable: true),
+                    DateTimeOffsetSeconds = table.Column<int>(type: "integer", nullable: true),
+                    DateTimeOffsetMilliseconds = table.Column<int>(type: "integer", nullable: true),
+                    ParentTarget = table.Column<int>(type: "integer", nullable: false),
+                    ParentId = table.Column<Guid>(type: "uuid", nullable: true),
+                    TickLimit = table.Column<int>(type: "integer", nullable: true),
+                    ReloadEveryNoOfTasksPerInvocationTicks = table.Column<int>(type: "integer", nullable: true),
+                    SentinelActivityStatusId = table.Column<int>(type: "integer", nullable: true),
+                    TimeZone = table.Column<string>(type: "text", nullable: true),
+                    ExecutionType = table.Column<int>(type: "integer", nullable: true),
+                    ReferenceType = table.Column<int>(type: "integer", nullable: true),
+                    PIT = table.Column<decimal>(type: "numeric", nullable: true),
+                    CDF = table.Column<decimal>(type: "numeric", nullable: true),
+                    CompletenessRatio = table.Column<decimal>(type: "numeric", nullable: true),
+                    SignificantDigits = table.Column<decimal>(type: "numeric", nullable: true),
+                    EligibleApplications = table.Column<string>(type: "text", nullable: true),
+                    MaxNoOfTasksPerInvocation = table.Column<int>(type: "integer", nullable: true),
+                    BudgetLimitDailyCurrency = table.Column<int>(type: "integer", nullable: true),
+                    BudgetLimitProcessingTimeSeconds = table.Column<int>(type: "integer", nullable: true),
+                    LifecycleStateId = table.Column<int>(type: "integer", nullable: true),
+                    LifecycleStateName = table.Column<string>(type: "text", nullable: true),
+                    ActualChronoUnitType = table.Column<int>(type: "integer", nullable: true),
+                    ClosingPeriodToStatementIdMapFunctionId = table.Column<int>(type: "integer", nullable: true),
+                    LastIndex = table.Column<int>(type: "integer", nullable: true),
+                    LastUpdatedFromStatementId = table.Column<string>(type: "text", nullable: true),
+                    TransactionCostId = table.Column<int>(type: "integer", nullable: true),
+                    TriggerChain = table.Column<string>(type: "text", nullable: true)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("pk_periods", x => x.Id);
+                    table.UniqueConstraint("ak_periods_parent_target_id", x => new { x.ParentTarget, x.Id });
+                });
+
             // Version is the only required non-key column. Every insert must supply it because
             // there is no default. ParentTarget and ParentId together form the reference to the
             // parent row.
@@ -601,7 +657,7 @@ namespace Core.Persistence.Migrations
                     DateTimeOffsetSeconds = table.Column<int>(type: "integer", nullable: true),
                     DateTimeOffsetMilliseconds = table.Column<int>(type: "integer", nullable: true),
                     ParentTarget = table.Column<int>(type: "integer", nullable: true),
-                    ParentId = table.Column<Guid>(type: "uuid", nullable: true),
+                    ParentId = table.Column<string>(type: "text", nullable: true),
                     TickLimit = table.Column<int>(type: "integer", nullable: true),
                     ReloadEveryNoOfTasksPerInvocationTicks = table.Column<int>(type: "integer", nullable: true),
                     SentinelActivityStatusId = table.Column<int>(type: "integer", nullable: true),
@@ -659,10 +715,6 @@ namespace Core.Persistence.Migrations
                     table.PrimaryKey("pk_period_point_links", x => x.Id);
                 });
 
-            // This table and the _ctx table below both name their primary key
-            // pk_period_eatl_relative_link. A constraint name backed by an index must be unique
-            // within the schema in PostgreSQL, so the server decides whether the second create
-            // succeeds.
             migrationBuilder.CreateTable(
                 name: "dateperiods_links_eatl_relative",
                 schema: "core",
@@ -692,7 +744,7 @@ namespace Core.Persistence.Migrations
                 },
                 constraints: table =>
                 {
-                    table.PrimaryKey("pk_period_eatl_relative_link", x => x.Id);
+                    table.PrimaryKey("pk_period_eatl_to_ctx_relative_link", x => x.Id);
                 });
 
             // IsActive defaults to true and Version to 1 when an insert leaves them out. Version
@@ -859,7 +911,7 @@ namespace Core.Persistence.Migrations
                 {
                     Id = table.Column<string>(type: "text", nullable: false),
                     ParentTarget = table.Column<int>(type: "integer", nullable: true),
-                    ParentId = table.Column<Guid>(type: "uuid", nullable: true),
+                    ParentId = table.Column<string>(type: "text", nullable: true),
                     PeriodId = table.Column<Guid>(type: "uuid", nullable: true),
                     PeriodIdUlid = table.Column<int>(type: "integer", nullable: true),
                     CLKDataEntityFieldRelationships = table.Column<string>(type: "text", nullable: true),
@@ -1071,11 +1123,8 @@ namespace Core.Persistence.Migrations
                 table: "dateperiods",
                 columns: new[] { "ParentTarget", "ParentId" });
 
-            // This index has the same name as the one above. Index names in PostgreSQL share a
-            // namespace with tables within a schema, so the database decides whether the two can
-            // coexist.
             migrationBuilder.CreateIndex(
-                name: "ix_dateperiods_parent_target_parent_id",
+                name: "ix_periods_parent_target_parent_id",
                 schema: "core",
                 table: "dateperiods_partition",
                 columns: new[] { "ParentTarget", "ParentId" });

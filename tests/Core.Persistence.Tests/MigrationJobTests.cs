@@ -3,6 +3,9 @@ namespace Core.Persistence.Tests;
 public class MigrationJobTests
 {
     private const string CoreSchemaExists = "SELECT count(*) FROM pg_namespace WHERE nspname = 'core'";
+    private const string History = """SELECT "MigrationId" FROM "__EFMigrationsHistory" ORDER BY 1""";
+    private const string Initial = "20260407190507_InitialMinimalCoreSchema";
+    private const string Complete = "20260622205537_20260622_CompleteCorePersistenceSchema";
 
     [Fact]
     public void InitialMinimalCoreSchemaCreatesCoreAndRollingBackToZeroDropsIt()
@@ -15,4 +18,37 @@ public class MigrationJobTests
         database.Migrate("0");
         Assert.Equal(0L, database.Scalar(CoreSchemaExists));
     }
+
+    [Fact]
+    public void UpdateToTheLatestAppliesBothMigrations()
+    {
+        using var database = new TestDatabase();
+
+        database.Migrate();
+
+        Assert.Equal([Initial, Complete], FirstColumn(database, History));
+        Assert.Equal(34L, database.Scalar("SELECT count(*) FROM pg_tables WHERE schemaname = 'core'"));
+        Assert.Equal(
+            ["periods_ulid_seq", "timelines_ulid_seq", "trade_idea_candidates_ulid_seq", "trade_idea_drafts_ulid_seq", "trade_ideas_ulid_seq"],
+            FirstColumn(database, "SELECT sequence_name FROM information_schema.sequences ORDER BY 1"));
+        Assert.Equal(["dblink", "pg_partman", "pgroonga"],
+            FirstColumn(database, "SELECT extname FROM pg_extension WHERE extname <> 'plpgsql' ORDER BY 1"));
+    }
+
+    [Fact]
+    public void RollingBackToInitialMinimalCoreSchemaEmptiesCore()
+    {
+        using var database = new LatestDatabase();
+
+        database.Migrate("InitialMinimalCoreSchema");
+
+        Assert.Equal([Initial], FirstColumn(database, History));
+        Assert.Equal(0L, database.Scalar("""
+            SELECT count(*) FROM pg_class c JOIN pg_namespace n ON n.oid = c.relnamespace
+            WHERE n.nspname = 'core' AND c.relkind IN ('r', 'p', 'S')
+            """));
+    }
+
+    private static IEnumerable<object> FirstColumn(TestDatabase database, string sql) =>
+        database.Rows(sql).Select(row => row[0]);
 }

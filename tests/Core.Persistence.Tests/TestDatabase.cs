@@ -9,7 +9,7 @@ namespace Core.Persistence.Tests;
 /// A fresh, empty database on the server that the connection setting names, dropped again at the
 /// end. Contexts come from the design-time factory, pointed at it as <c>--connection</c> does.
 /// </summary>
-public sealed class TestDatabase : IDisposable
+public class TestDatabase : IDisposable
 {
     private readonly string _server;
     private readonly string _name = "core_test_" + Guid.NewGuid().ToString("N");
@@ -32,7 +32,8 @@ public sealed class TestDatabase : IDisposable
         return context;
     }
 
-    public void Migrate(string target)
+    /// <summary>Migrates to <paramref name="target"/>, or to the latest migration.</summary>
+    public void Migrate(string? target = null)
     {
         using var context = CreateContext();
         context.GetService<IMigrator>().Migrate(target);
@@ -41,18 +42,46 @@ public sealed class TestDatabase : IDisposable
     /// <summary>Runs <paramref name="sql"/> with its values as positional parameters ($1, $2, ...).</summary>
     public object? Scalar(string sql, params object?[] values) => Run(ConnectionString, sql, values);
 
-    /// <summary>The names that <paramref name="sql"/> returns, in order.</summary>
-    public List<string> Names(string sql)
+    /// <summary>The rows that <paramref name="sql"/> returns, each as its columns' values.</summary>
+    public List<object[]> Rows(string sql, params object?[] values)
     {
         using var connection = new NpgsqlConnection(ConnectionString);
         connection.Open();
-        using var command = new NpgsqlCommand(sql, connection);
+        using var command = Command(sql, connection, values);
         using var reader = command.ExecuteReader();
-        var names = new List<string>();
+        var rows = new List<object[]>();
         while (reader.Read())
-            names.Add(reader.GetString(0));
-        return names;
+        {
+            var row = new object[reader.FieldCount];
+            reader.GetValues(row);
+            rows.Add(row);
+        }
+        return rows;
     }
+
+    /// <summary>
+    /// Inserts a row into core.<paramref name="table"/> with the given values; each other NOT NULL
+    /// column that has no default gets its type's zero, so that a row names only what a case needs.
+    /// </summary>
+    public void Insert(string table, params (string Column, object? Value)[] values)
+    {
+        var row = values.ToDictionary(value => value.Column, value => value.Value);
+        foreach (var column in Rows(RequiredColumns, table))
+            row.TryAdd((string)column[0], Zeros[(string)column[1]]);
+        var parameters = row.Keys.Select((_, i) => $"${i + 1}");
+        Scalar($"INSERT INTO core.{table} (\"{string.Join("\", \"", row.Keys)}\") VALUES ({string.Join(", ", parameters)})",
+            row.Values.ToArray());
+    }
+
+    private const string RequiredColumns = """
+        SELECT column_name, data_type FROM information_schema.columns
+        WHERE table_schema = 'core' AND table_name = $1 AND is_nullable = 'NO' AND column_default IS NULL
+        """;
+
+    private static readonly Dictionary<string, object> Zeros = new()
+    {
+        ["text"] = "", ["integer"] = 0, ["bigint"] = 0L, ["numeric"] = 0m, ["boolean"] = false,
+    };
 
     public void Dispose() => Run(_server, $"DROP DATABASE IF EXISTS {_name} WITH (FORCE)");
 
@@ -60,9 +89,21 @@ public sealed class TestDatabase : IDisposable
     {
         using var connection = new NpgsqlConnection(connectionString);
         connection.Open();
-        using var command = new NpgsqlCommand(sql, connection);
-        foreach (var value in values)
-            command.Parameters.Add(new NpgsqlParameter { Value = value ?? DBNull.Value });
+        using var command = Command(sql, connection, values);
         return command.ExecuteScalar();
     }
+
+    private static NpgsqlCommand Command(string sql, NpgsqlConnection connection, object?[] values)
+    {
+        var command = new NpgsqlCommand(sql, connection);
+        foreach (var value in values)
+            command.Parameters.Add(new NpgsqlParameter { Value = value ?? DBNull.Value });
+        return command;
+    }
+}
+
+/// <summary>A <see cref="TestDatabase"/> updated to the latest migration, shared by a test class.</summary>
+public class LatestDatabase : TestDatabase
+{
+    public LatestDatabase() => Migrate();
 }
