@@ -22,14 +22,15 @@ namespace Core.Persistence.Migrations
                 .Annotation("Npgsql:PostgresExtension:pg_partman", ",,");
 
             // Sequences come before the tables, so anything created later that uses them can
-            // already find them. This sequence and the next one are given no schema here, while
-            // the three after them name core explicitly. Keep the same form in Down so each drop
-            // targets the same object.
+            // already find them. All five are placed in core, the model's default schema. Keep the
+            // same form in Down so each drop targets the same object.
             migrationBuilder.CreateSequence(
-                name: "periods_ulid_seq");
+                name: "periods_ulid_seq",
+                schema: "core");
 
             migrationBuilder.CreateSequence(
-                name: "timelines_ulid_seq");
+                name: "timelines_ulid_seq",
+                schema: "core");
 
             // Explicitly placed in core, to match the DropSequence in Down.
             migrationBuilder.CreateSequence(
@@ -645,6 +646,7 @@ namespace Core.Persistence.Migrations
                     DateTime = table.Column<string>(type: "text", nullable: true),
                     PITValue = table.Column<decimal>(type: "numeric", nullable: true),
                     Record = table.Column<string>(type: "text", nullable: true),
+                    Value = table.Column<string>(type: "text", nullable: true),
                     Value1 = table.Column<decimal>(type: "numeric", nullable: true),
                     PITCurveValue = table.Column<decimal>(type: "numeric", nullable: true),
                     Value2 = table.Column<decimal>(type: "numeric", nullable: true),
@@ -875,10 +877,6 @@ namespace Core.Persistence.Migrations
                 },
                 constraints: table =>
                 {
-                    // The model declares indexes on ContextType, ExpiresAt, (IsVerified,
-                    // ExpiresAt), Priority, Scope and (TargetEntityType, TargetEntityId) for this
-                    // table. None of them is created in Up. The model snapshot and the database
-                    // differ here.
                     table.PrimaryKey("pk_user_contexts", x => x.Id);
                 });
 
@@ -997,6 +995,53 @@ namespace Core.Persistence.Migrations
                         principalTable: "relationship_definitions",
                         principalColumn: "Id");
                 });
+
+            // These keys come after every table, so each principal is in place. None has a delete
+            // action, so deleting a row that they still point at fails.
+            migrationBuilder.AddForeignKey(
+                name: "fk_agent_context_links_agent_id",
+                schema: "core",
+                table: "agent_context_links",
+                column: "AgentId",
+                principalSchema: "core",
+                principalTable: "agents",
+                principalColumn: "Id");
+
+            migrationBuilder.AddForeignKey(
+                name: "fk_agent_context_links_context_id",
+                schema: "core",
+                table: "agent_context_links",
+                column: "ContextId",
+                principalSchema: "core",
+                principalTable: "contexts",
+                principalColumn: "Id");
+
+            migrationBuilder.AddForeignKey(
+                name: "fk_context_versions_context_id",
+                schema: "core",
+                table: "context_versions",
+                column: "ContextId",
+                principalSchema: "core",
+                principalTable: "contexts",
+                principalColumn: "Id");
+
+            migrationBuilder.AddForeignKey(
+                name: "fk_input_tasks_agent_execution_name",
+                schema: "core",
+                table: "input_tasks",
+                column: "AgentExecutionName",
+                principalSchema: "core",
+                principalTable: "agents",
+                principalColumn: "Id");
+
+            migrationBuilder.AddForeignKey(
+                name: "fk_metric_activity_model_jobs_entity_id",
+                schema: "core",
+                table: "metrics_activity_model_job",
+                column: "EntityId",
+                principalSchema: "core",
+                principalTable: "metrics_activity_models",
+                principalColumn: "Id");
 
             // All indexes are created after every table, so each one finds its table and columns
             // in place. RunInvocation is a boolean default-false column. With only two distinct
@@ -1144,6 +1189,42 @@ namespace Core.Persistence.Migrations
                 schema: "core",
                 table: "statements",
                 column: "PeriodId");
+
+            migrationBuilder.CreateIndex(
+                name: "ix_user_contexts_context_type",
+                schema: "core",
+                table: "user_context",
+                column: "ContextType");
+
+            migrationBuilder.CreateIndex(
+                name: "ix_user_contexts_expires_at",
+                schema: "core",
+                table: "user_context",
+                column: "ExpiresAt");
+
+            migrationBuilder.CreateIndex(
+                name: "ix_user_contexts_is_verified_expires_at",
+                schema: "core",
+                table: "user_context",
+                columns: new[] { "IsVerified", "ExpiresAt" });
+
+            migrationBuilder.CreateIndex(
+                name: "ix_user_contexts_priority",
+                schema: "core",
+                table: "user_context",
+                column: "Priority");
+
+            migrationBuilder.CreateIndex(
+                name: "ix_user_contexts_scope",
+                schema: "core",
+                table: "user_context",
+                column: "Scope");
+
+            migrationBuilder.CreateIndex(
+                name: "ix_user_contexts_target_entity",
+                schema: "core",
+                table: "user_context",
+                columns: new[] { "TargetEntityType", "TargetEntityId" });
         }
 
         /// <inheritdoc />
@@ -1304,10 +1385,12 @@ namespace Core.Persistence.Migrations
             // Sequences are dropped only after all tables. This keeps the rollback in the reverse
             // order of Up, where the sequences are created first.
             migrationBuilder.DropSequence(
-                name: "periods_ulid_seq");
+                name: "periods_ulid_seq",
+                schema: "core");
 
             migrationBuilder.DropSequence(
-                name: "timelines_ulid_seq");
+                name: "timelines_ulid_seq",
+                schema: "core");
 
             migrationBuilder.DropSequence(
                 name: "trade_idea_candidates_ulid_seq",

@@ -52,4 +52,18 @@ public class KeyRuleTests(LatestDatabase database) : IClassFixture<LatestDatabas
         Assert.Equal([0L, 0L, 1L, 1L], new[] { Count("statements", "child"), Count("dateperiods", "child"),
             Count("statements", "unparented"), Count("dateperiods", "unparented") });
     }
+
+    [Fact]
+    public void AgentKeysRefuseLinksToNoAgentAndHoldNamedAgents()
+    {
+        var refused = Assert.Throws<PostgresException>(() =>
+            database.Insert("agent_context_links", ("Id", "link"), ("AgentId", "no such agent")));
+        Assert.Equal(PostgresErrorCodes.ForeignKeyViolation, refused.SqlState);
+
+        database.Insert("agents", ("Id", "agent"));
+        database.Insert("agent_definition_relationship_links", ("Id", "relationship link"), ("AgentId", "agent"));
+        refused = Assert.Throws<PostgresException>(() =>
+            database.Scalar("""DELETE FROM core.agents WHERE "Id" = $1""", "agent"));
+        Assert.Equal(PostgresErrorCodes.ForeignKeyViolation, refused.SqlState);
+    }
 }

@@ -30,7 +30,7 @@ public class MigrationJobTests
         Assert.Equal(34L, database.Scalar("SELECT count(*) FROM pg_tables WHERE schemaname = 'core'"));
         Assert.Equal(
             ["periods_ulid_seq", "timelines_ulid_seq", "trade_idea_candidates_ulid_seq", "trade_idea_drafts_ulid_seq", "trade_ideas_ulid_seq"],
-            FirstColumn(database, "SELECT sequence_name FROM information_schema.sequences ORDER BY 1"));
+            FirstColumn(database, "SELECT sequence_name FROM information_schema.sequences WHERE sequence_schema = 'core' ORDER BY 1"));
         Assert.Equal(["dblink", "pg_partman", "pgroonga"],
             FirstColumn(database, "SELECT extname FROM pg_extension WHERE extname <> 'plpgsql' ORDER BY 1"));
     }

@@ -66,8 +66,8 @@ public class TestDatabase : IDisposable
     public void Insert(string table, params (string Column, object? Value)[] values)
     {
         var row = values.ToDictionary(value => value.Column, value => value.Value);
-        foreach (var column in Rows(RequiredColumns, table))
-            row.TryAdd((string)column[0], Zeros[(string)column[1]]);
+        foreach (var column in Rows(RequiredColumns, table).Where(column => !row.ContainsKey((string)column[0])))
+            row.Add((string)column[0], Zeros[(string)column[1]]);
         var parameters = row.Keys.Select((_, i) => $"${i + 1}");
         Scalar($"INSERT INTO core.{table} (\"{string.Join("\", \"", row.Keys)}\") VALUES ({string.Join(", ", parameters)})",
             row.Values.ToArray());
