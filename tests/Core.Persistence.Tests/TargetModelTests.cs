@@ -72,8 +72,12 @@ public class TargetModelTests(LatestDatabase database) : IClassFixture<LatestDat
             ReferentialAction.SetDefault => "d", _ => "a",
         };
 
-    /// <summary>The type's name as PostgreSQL resolves it, so that int is integer.</summary>
-    private string StoreType(string type) => (string)database.Scalar("SELECT format_type($1::text::regtype, NULL)", type)!;
+    private readonly Dictionary<string, string> _storeTypes = [];
+
+    /// <summary>The type's name as PostgreSQL resolves it, so that int is integer; each type is asked once.</summary>
+    private string StoreType(string type) => _storeTypes.TryGetValue(type, out var resolved)
+        ? resolved
+        : _storeTypes[type] = (string)database.Scalar("SELECT format_type($1::text::regtype, NULL)", type)!;
 
     private const string Created = """
         SELECT 'sequence ' || schemaname || '.' || sequencename || ' ' || data_type || ' ' || start_value || ' ' || increment_by
