@@ -1,9 +1,13 @@
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+
 namespace Core.Persistence.Tests;
 
 public class MigrationJobTests
 {
     private const string CoreSchemaExists = "SELECT count(*) FROM pg_namespace WHERE nspname = 'core'";
     private const string History = """SELECT "MigrationId" FROM "__EFMigrationsHistory" ORDER BY 1""";
+    private const string CoreTables = "SELECT count(*) FROM pg_tables WHERE schemaname = 'core'";
     private const string Initial = "20260407190507_InitialMinimalCoreSchema";
     private const string Complete = "20260622205537_20260622_CompleteCorePersistenceSchema";
 
@@ -27,7 +31,7 @@ public class MigrationJobTests
         database.Migrate();
 
         Assert.Equal([Initial, Complete], FirstColumn(database, History));
-        Assert.Equal(34L, database.Scalar("SELECT count(*) FROM pg_tables WHERE schemaname = 'core'"));
+        Assert.Equal(34L, database.Scalar(CoreTables));
         Assert.Equal(
             ["periods_ulid_seq", "timelines_ulid_seq", "trade_idea_candidates_ulid_seq", "trade_idea_drafts_ulid_seq", "trade_ideas_ulid_seq"],
             FirstColumn(database, "SELECT sequence_name FROM information_schema.sequences WHERE sequence_schema = 'core' ORDER BY 1"));
@@ -47,6 +51,20 @@ public class MigrationJobTests
             SELECT count(*) FROM pg_class c JOIN pg_namespace n ON n.oid = c.relnamespace
             WHERE n.nspname = 'core' AND c.relkind IN ('r', 'p', 'S')
             """));
+    }
+
+    [Fact]
+    public void TheIdempotentScriptAppliesBothMigrationsAndRunsAgainUnchanged()
+    {
+        using var database = new TestDatabase();
+        using var context = database.CreateContext();
+        var script = context.GetService<IMigrator>().GenerateScript(options: MigrationsSqlGenerationOptions.Idempotent);
+
+        database.Scalar(script);
+        database.Scalar(script);
+
+        Assert.Equal([Initial, Complete], FirstColumn(database, History));
+        Assert.Equal(34L, database.Scalar(CoreTables));
     }
 
     private static IEnumerable<object> FirstColumn(TestDatabase database, string sql) =>
