@@ -206,7 +206,7 @@ namespace Core.Persistence.Migrations
                     b.Property<string>("Path")
                         .HasColumnType("text");
 
-                    b.Property<int?>("OfferedTimeWindowDurationTicks")
+                    b.Property<long?>("OfferedTimeWindowDurationTicks")
                         .HasColumnType("bigint");
 
                     b.Property<int?>("OfferedTimeWindowType")

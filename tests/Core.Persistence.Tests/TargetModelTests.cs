@@ -9,7 +9,8 @@ namespace Core.Persistence.Tests;
 
 /// <summary>
 /// What EF derives from CompleteCorePersistenceSchema's target model (its differ, from no model to
-/// that one) against what its Up leaves in PostgreSQL, both written as lines of the same form.
+/// that one) against what its Up leaves in PostgreSQL, both written as lines of the same form; and
+/// rows stored through that model.
 /// </summary>
 public class TargetModelTests(LatestDatabase database) : IClassFixture<LatestDatabase>
 {
@@ -17,11 +18,7 @@ public class TargetModelTests(LatestDatabase database) : IClassFixture<LatestDat
     public void UpCreatesEverythingThatTheTargetModelDeclares()
     {
         using var context = database.CreateContext();
-        var migrations = context.GetService<IMigrationsAssembly>();
-        var migration = migrations.CreateMigration(
-            migrations.Migrations["20260622205537_20260622_CompleteCorePersistenceSchema"], context.Database.ProviderName!);
-        var model = context.GetService<IModelRuntimeInitializer>()
-            .Initialize(((IMutableModel)migration.TargetModel!).FinalizeModel(), designTime: true, validationLogger: null);
+        var model = context.GetService<IModelRuntimeInitializer>().Initialize(TargetModel(context), designTime: true, validationLogger: null);
         var operations = context.GetService<IMigrationsModelDiffer>().GetDifferences(null, model.GetRelationalModel());
         var typeMappings = context.GetService<IRelationalTypeMappingSource>();
 
@@ -62,6 +59,33 @@ public class TargetModelTests(LatestDatabase database) : IClassFixture<LatestDat
         var created = database.Rows(Created).Select(row => (string)row[0]).ToHashSet();
         var missing = expected.Where(line => !created.Contains(line)).ToList();
         Assert.True(missing.Count == 0, "Up does not create:\n" + string.Join("\n", missing));
+    }
+
+    [Fact]
+    public void TheTargetModelStoresAnHoursTicksAsOfferedTimeWindowDuration()
+    {
+        using var context = database.CreateContext();
+        using var target = new CoreDbContext(new DbContextOptionsBuilder<CoreDbContext>()
+            .UseNpgsql(database.ConnectionString).UseModel(TargetModel(context)).Options);
+        var ticks = TimeSpan.FromHours(1).Ticks;
+
+        target.Set<Dictionary<string, object>>("Core.Persistence.DataCatalogLibrary").Add(new()
+        {
+            ["Id"] = "hourly", ["Name"] = "", ["Description"] = "", ["QueryType"] = "", ["OfferedTimeWindowDurationTicks"] = ticks,
+        });
+        target.SaveChanges();
+
+        Assert.Equal(ticks, database.Scalar(
+            """SELECT "OfferedTimeWindowDurationTicks" FROM core.data_catalog_libraries WHERE "Id" = $1""", "hourly"));
+    }
+
+    /// <summary>CompleteCorePersistenceSchema's target model, finalized as the migrator does.</summary>
+    private static IModel TargetModel(CoreDbContext context)
+    {
+        var migrations = context.GetService<IMigrationsAssembly>();
+        var migration = migrations.CreateMigration(
+            migrations.Migrations["20260622205537_20260622_CompleteCorePersistenceSchema"], context.Database.ProviderName!);
+        return ((IMutableModel)migration.TargetModel!).FinalizeModel();
     }
 
     private static string ForeignKey(AddForeignKeyOperation key) =>
