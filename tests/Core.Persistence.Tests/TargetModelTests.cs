@@ -79,7 +79,7 @@ public class TargetModelTests(LatestDatabase database) : IClassFixture<LatestDat
             """SELECT "OfferedTimeWindowDurationTicks" FROM core.data_catalog_libraries WHERE "Id" = $1""", "hourly"));
     }
 
-    /// <summary>CompleteCorePersistenceSchema's target model, finalized as the migrator does.</summary>
+    /// <summary>CompleteCorePersistenceSchema's target model, finalized; each caller initializes it for its own use.</summary>
     private static IModel TargetModel(CoreDbContext context)
     {
         var migrations = context.GetService<IMigrationsAssembly>();
